@@ -80,11 +80,13 @@ namespace BezierSurface
             generateCurvePts();
             generateNormals();
 
+            //set the window icon
+            getIconFromBitmap();
         }//end constructor
 
         public void getIconFromBitmap()
         {
-            Bitmap bm = new Bitmap(@"..\..\Images\rose12.jpg");
+            Bitmap bm = new Bitmap(@"../../Images/rose12.jpg");
             IntPtr Hicon = bm.GetHicon();
             newIcon = Icon.FromHandle(Hicon);
             this.Icon = newIcon;

@@ -79,6 +79,17 @@ namespace BezierSurface.Tests
         }
 
         [Fact]
+        public void IconIsMadeFromTheRoseImage()
+        {
+            using (Bitmap rose = new Bitmap("../../Images/rose12.jpg"))
+            using (Bitmap icon = form.Icon.ToBitmap())
+            {
+                Assert.Equal(rose.Size, icon.Size);
+                Assert.Equal(rose.GetPixel(8, 8).ToArgb(), icon.GetPixel(8, 8).ToArgb());
+            }
+        }
+
+        [Fact]
         public void MeshDrawsGreenGridAndWhiteHull()
         {
             Button("meshButton").PerformClick();
