@@ -133,8 +133,8 @@ namespace BezierSurface
                     -winY, winY, -10.0, 10.0);
             //if height is more than width
             else
-                Gl.glOrtho(-winX, winX, winY * viewportH / viewportW,
-                    -winY * viewportH / viewportW, -10.0, 10.0);
+                Gl.glOrtho(-winX, winX, -winY * viewportH / viewportW,
+                    winY * viewportH / viewportW, -10.0, 10.0);
 
             //switch back to modelview matrix
             Gl.glMatrixMode(Gl.GL_MODELVIEW);

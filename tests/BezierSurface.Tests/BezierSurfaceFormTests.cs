@@ -145,6 +145,16 @@ namespace BezierSurface.Tests
         }
 
         [Fact]
+        public void ResizeTallerThanWideKeepsThePictureUpright()
+        {
+            form.ClientSize = new Size(300, 500);
+            Frame();
+            double[] projection = new double[16];
+            Gl.glGetDoublev(Gl.GL_PROJECTION_MATRIX, projection);
+            Assert.True(projection[5] > 0, "vertical scale: " + projection[5]);
+        }
+
+        [Fact]
         public void SurfacePassesThroughTheCornerControlPoints()
         {
             double[,,] ctrlPts = (double[,,])Field("ctrlPts");
