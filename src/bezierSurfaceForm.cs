@@ -189,10 +189,10 @@ namespace BezierSurface
             //columns
             
 
-            for (int j = 0; j < NUM1; j++)
+            for (int j = 0; j <= NUM1; j++)
             {
                 Gl.glBegin(Gl.GL_LINE_STRIP);
-                for (int i = 0; i < NUM2; i++)
+                for (int i = 0; i <= NUM2; i++)
                 {
                     Gl.glVertex3d(curvePts[j, i, 0], curvePts[j, i, 1], curvePts[j, i, 2]);
                 }
@@ -200,10 +200,10 @@ namespace BezierSurface
             }
 
             // rows
-            for (int j = 0; j < NUM1; j++)
+            for (int j = 0; j <= NUM1; j++)
             {
                 Gl.glBegin(Gl.GL_LINE_STRIP);
-                for (int i = 0; i < NUM2; i++)
+                for (int i = 0; i <= NUM2; i++)
                 {
                     Gl.glVertex3d(curvePts[i, j, 0], curvePts[i, j, 1], curvePts[i, j, 2]);
                 }
@@ -328,9 +328,9 @@ namespace BezierSurface
             double pv, pw, px;
 
 
-            double a=1.0/(NUM1-1);
+            double a=1.0/NUM1;
             double b=1.0;
-            double c=1.0/(NUM2-1);
+            double c=1.0/NUM2;
             double d = 1.0;
                 
 
@@ -338,11 +338,11 @@ namespace BezierSurface
             //to calculate all the curve points to be subsequently plotted
                 int i = 0;
                 int k = 0;
-                for (double s = 0; s <= b; s += a)
+                for (double s = 0; s <= b + a / 2; s += a)
                 {
                     k = 0;
                     
-                    for (double t = 0; t <= d ; t += c)
+                    for (double t = 0; t <= d + c / 2; t += c)
                     {
                         s1 = 1.0 - t;
                         t1 = 1.0 - s;
@@ -432,6 +432,14 @@ namespace BezierSurface
                 normals[k1,k2,1]=normals[k1-1,k2,1];
                 normals[k1,k2,2]=normals[k1-1,k2,2];
                 k2++;
+            }
+
+            //the last column takes the normals of the one before it
+            for (k1 = 0; k1 <= NUM1; k1++)
+            {
+                normals[k1, NUM2, 0] = normals[k1, NUM2 - 1, 0];
+                normals[k1, NUM2, 1] = normals[k1, NUM2 - 1, 1];
+                normals[k1, NUM2, 2] = normals[k1, NUM2 - 1, 2];
             }
 
         }

@@ -155,13 +155,17 @@ namespace BezierSurface.Tests
         }
 
         [Fact]
-        public void SurfacePassesThroughTheCornerControlPoints()
+        public void SurfacePassesThroughTheCornerControlPointsWithUnitNormalsEverywhere()
         {
             double[,,] ctrlPts = (double[,,])Field("ctrlPts");
             double[,,] curvePts = (double[,,])Field("curvePts");
+            double[,,] normals = (double[,,])Field("normals");
             foreach (int[] corner in new[] { new[] { 0, 0 }, new[] { 0, 3 }, new[] { 3, 0 }, new[] { 3, 3 } })
                 for (int axis = 0; axis < 3; axis++)
-                    Assert.Equal(ctrlPts[corner[0], corner[1], axis], curvePts[corner[0] * 19 / 3, corner[1] * 19 / 3, axis], 9);
+                    Assert.Equal(ctrlPts[corner[0], corner[1], axis], curvePts[corner[0] * 20 / 3, corner[1] * 20 / 3, axis], 9);
+            for (int j = 0; j <= 20; j++)
+                for (int i = 0; i <= 20; i++)
+                    Assert.Equal(1.0, Math.Sqrt(normals[j, i, 0] * normals[j, i, 0] + normals[j, i, 1] * normals[j, i, 1] + normals[j, i, 2] * normals[j, i, 2]), 9);
         }
     }
 }
