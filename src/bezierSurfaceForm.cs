@@ -325,7 +325,6 @@ namespace BezierSurface
             double s1, t1, t12, s12, t13, s13;
             double tSq, sSq, tCu, sCu;
             double[,] p = new double[4, 3];
-            double pv, pw, px;
 
 
             double a=1.0/NUM1;
@@ -357,28 +356,21 @@ namespace BezierSurface
 
                         for (int j1 = 0; j1 < 4; j1++)
                         {
-                            pv = (s13) * ctrlPts[j1, 0, 0] + (3.0 * s12 * t) * ctrlPts[j1, 1, 0] + (3.0 * s1 * tSq) * ctrlPts[j1, 2, 0]
+                            p[j1, 0] = (s13) * ctrlPts[j1, 0, 0] + (3.0 * s12 * t) * ctrlPts[j1, 1, 0] + (3.0 * s1 * tSq) * ctrlPts[j1, 2, 0]
                             + (tCu) * ctrlPts[j1, 3, 0];
-                            p[j1, 0] = pv;
 
-                            pw = (s13) * ctrlPts[j1, 0, 1] + (3.0 * s12 * t) * ctrlPts[j1, 1, 1] + (3.0 * s1 * tSq) * ctrlPts[j1, 2, 1]
+                            p[j1, 1] = (s13) * ctrlPts[j1, 0, 1] + (3.0 * s12 * t) * ctrlPts[j1, 1, 1] + (3.0 * s1 * tSq) * ctrlPts[j1, 2, 1]
                                 + (tCu) * ctrlPts[j1, 3, 1];
-                            p[j1, 1] = pw;
-                            px = (s13)* ctrlPts[j1, 0, 2] + (3.0 * s12 * t) * ctrlPts[j1, 1, 2] + (3.0 * s1 * tSq) * ctrlPts[j1, 2, 2]
+                            p[j1, 2] = (s13)* ctrlPts[j1, 0, 2] + (3.0 * s12 * t) * ctrlPts[j1, 1, 2] + (3.0 * s1 * tSq) * ctrlPts[j1, 2, 2]
                                 + (tCu)* ctrlPts[j1, 3, 2];
-                            p[j1, 2] = px;
                         }
                 
-                        pv = t13 * p[0, 0] + (3.0 * t12 * s) * p[1, 0] + (3.0 * t1 * sSq) * p[2, 0] 
+                        curvePts[i, k, 0] = t13 * p[0, 0] + (3.0 * t12 * s) * p[1, 0] + (3.0 * t1 * sSq) * p[2, 0] 
                         + (sCu) * (p[3, 0]);
-                        pw = t13 * p[0, 1] + (3.0 * t12 * s) * p[1, 1] + (3.0 * t1 * sSq) * p[2, 1]
+                        curvePts[i, k, 1] = t13 * p[0, 1] + (3.0 * t12 * s) * p[1, 1] + (3.0 * t1 * sSq) * p[2, 1]
                         + (sCu) * (p[3, 1]);
-                        px = t13 * p[0, 2] + (3.0 * t12 * s) * p[1, 2] + (3.0 * t1 * sSq) * p[2, 2]
+                        curvePts[i, k, 2] = t13 * p[0, 2] + (3.0 * t12 * s) * p[1, 2] + (3.0 * t1 * sSq) * p[2, 2]
                         + ((sCu) * p[3, 2]);
-
-                        curvePts[i, k, 0] = pv;
-                        curvePts[i, k, 1] = pw;
-                        curvePts[i, k, 2] = px;
 
                         k++;
 
