@@ -343,12 +343,12 @@ namespace BezierSurface
                     
                     for (double t = 0; t <= d + c / 2; t += c)
                     {
-                        s1 = 1.0 - t;
-                        t1 = 1.0 - s;
-                        s12 = s1 * s1;
+                        t1 = 1.0 - t;
+                        s1 = 1.0 - s;
                         t12 = t1 * t1;
-                        s13 = s12 * s1;
+                        s12 = s1 * s1;
                         t13 = t12 * t1;
+                        s13 = s12 * s1;
                         tSq = t * t;
                         sSq = s * s;
                         tCu = tSq * t;
@@ -356,20 +356,20 @@ namespace BezierSurface
 
                         for (int j1 = 0; j1 < 4; j1++)
                         {
-                            p[j1, 0] = (s13) * ctrlPts[j1, 0, 0] + (3.0 * s12 * t) * ctrlPts[j1, 1, 0] + (3.0 * s1 * tSq) * ctrlPts[j1, 2, 0]
+                            p[j1, 0] = (t13) * ctrlPts[j1, 0, 0] + (3.0 * t12 * t) * ctrlPts[j1, 1, 0] + (3.0 * t1 * tSq) * ctrlPts[j1, 2, 0]
                             + (tCu) * ctrlPts[j1, 3, 0];
 
-                            p[j1, 1] = (s13) * ctrlPts[j1, 0, 1] + (3.0 * s12 * t) * ctrlPts[j1, 1, 1] + (3.0 * s1 * tSq) * ctrlPts[j1, 2, 1]
+                            p[j1, 1] = (t13) * ctrlPts[j1, 0, 1] + (3.0 * t12 * t) * ctrlPts[j1, 1, 1] + (3.0 * t1 * tSq) * ctrlPts[j1, 2, 1]
                                 + (tCu) * ctrlPts[j1, 3, 1];
-                            p[j1, 2] = (s13)* ctrlPts[j1, 0, 2] + (3.0 * s12 * t) * ctrlPts[j1, 1, 2] + (3.0 * s1 * tSq) * ctrlPts[j1, 2, 2]
+                            p[j1, 2] = (t13)* ctrlPts[j1, 0, 2] + (3.0 * t12 * t) * ctrlPts[j1, 1, 2] + (3.0 * t1 * tSq) * ctrlPts[j1, 2, 2]
                                 + (tCu)* ctrlPts[j1, 3, 2];
                         }
                 
-                        curvePts[i, k, 0] = t13 * p[0, 0] + (3.0 * t12 * s) * p[1, 0] + (3.0 * t1 * sSq) * p[2, 0] 
+                        curvePts[i, k, 0] = s13 * p[0, 0] + (3.0 * s12 * s) * p[1, 0] + (3.0 * s1 * sSq) * p[2, 0] 
                         + (sCu) * (p[3, 0]);
-                        curvePts[i, k, 1] = t13 * p[0, 1] + (3.0 * t12 * s) * p[1, 1] + (3.0 * t1 * sSq) * p[2, 1]
+                        curvePts[i, k, 1] = s13 * p[0, 1] + (3.0 * s12 * s) * p[1, 1] + (3.0 * s1 * sSq) * p[2, 1]
                         + (sCu) * (p[3, 1]);
-                        curvePts[i, k, 2] = t13 * p[0, 2] + (3.0 * t12 * s) * p[1, 2] + (3.0 * t1 * sSq) * p[2, 2]
+                        curvePts[i, k, 2] = s13 * p[0, 2] + (3.0 * s12 * s) * p[1, 2] + (3.0 * s1 * sSq) * p[2, 2]
                         + ((sCu) * p[3, 2]);
 
                         k++;
