@@ -327,21 +327,21 @@ namespace BezierSurface
             double[,] p = new double[4, 3];
 
 
-            double a=1.0/NUM1;
-            double b=1.0;
-            double c=1.0/NUM2;
-            double d = 1.0;
+            double sStep=1.0/NUM1;
+            double sEnd=1.0;
+            double tStep=1.0/NUM2;
+            double tEnd = 1.0;
                 
 
 
             //to calculate all the curve points to be subsequently plotted
                 int i = 0;
                 int k = 0;
-                for (double s = 0; s <= b + a / 2; s += a)
+                for (double s = 0; s <= sEnd + sStep / 2; s += sStep)
                 {
                     k = 0;
                     
-                    for (double t = 0; t <= d + c / 2; t += c)
+                    for (double t = 0; t <= tEnd + tStep / 2; t += tStep)
                     {
                         t1 = 1.0 - t;
                         s1 = 1.0 - s;
